@@ -1,0 +1,101 @@
+using System;
+using System.Diagnostics;
+using System.Runtime.CompilerServices;
+using System.Runtime.ConstrainedExecution;
+using System.Runtime.InteropServices;
+using System.Security;
+using System.Threading;
+
+internal partial class Module1
+{
+	[SecurityCritical]
+	[DebuggerStepThrough]
+	[ReliabilityContract(Consistency.WillNotCorruptState, Cer.Success)]
+	internal static unsafe void InitializeLanguageSupport(d.LanguageSupport* languageSupport)
+	{
+		bool initialized = false;
+		RuntimeHelpers.PrepareConstrainedRegions();
+		try
+		{
+			Module1.SetRootString((adr*)languageSupport, "The C++ module failed to load.\n");
+			RuntimeHelpers.PrepareConstrainedRegions();
+			try
+			{
+			}
+			finally
+			{
+				Interlocked.Increment(ref cur);
+				initialized = true;
+			}
+			Module1.ggk(languageSupport);
+		}
+		catch (Exception ex)
+		{
+			if (initialized)
+			{
+				Module1.ggp(languageSupport, ex);
+			}
+			Module1.gfm(Module1.GetRootString((adr*)languageSupport), ex);
+		}
+		catch
+		{
+			if (initialized)
+			{
+				Module1.ggp(languageSupport, null);
+			}
+			Module1.gfm(Module1.GetRootString((adr*)languageSupport), (Exception)null);
+		}
+	}
+
+	[SecuritySafeCritical]
+	internal static unsafe string GetRootString(adr* root)
+	{
+		IntPtr address = new IntPtr(*(int*)root);
+		GCHandle gchandle = GCHandle.FromIntPtr(address);
+		return (string)gchandle.Target;
+	}
+
+	[SecurityCritical]
+	[DebuggerStepThrough]
+	internal static unsafe adr* SetRootString(adr* root, string text)
+	{
+		IntPtr address = new IntPtr(*(int*)root);
+		GCHandle gchandle = GCHandle.FromIntPtr(address);
+		gchandle.Target = text;
+		return root;
+	}
+
+	[SecurityCritical]
+	[DebuggerStepThrough]
+	internal static unsafe void FreeRoot(adr* root)
+	{
+		IntPtr address = new IntPtr(*(int*)root);
+		GCHandle gchandle = GCHandle.FromIntPtr(address);
+		gchandle.Free();
+		*(int*)root = 0;
+	}
+
+	[SecuritySafeCritical]
+	[DebuggerStepThrough]
+	internal static unsafe adr* AllocRoot(adr* root)
+	{
+		IntPtr intPtr = GCHandle.ToIntPtr(GCHandle.Alloc(null));
+		*(int*)root = intPtr.ToInt32();
+		return root;
+	}
+
+	[DebuggerStepThrough]
+	internal static ModuleHandle GetThisModuleHandle()
+	{
+		return typeof(d.ThisModule).Module.ModuleHandle;
+	}
+
+	[SecurityCritical]
+	[DebuggerStepThrough]
+	internal static unsafe delegate*<void*> ResolveMethodPointer(delegate*<void*> methodToken)
+	{
+		ModuleHandle moduleHandle = Module1.GetThisModuleHandle();
+		RuntimeMethodHandle runtimeMethodHandle = moduleHandle.ResolveMethodHandle((int)methodToken);
+		return (delegate*<void*>)runtimeMethodHandle.GetFunctionPointer().ToPointer();
+	}
+}

@@ -1,0 +1,47 @@
+using System;
+using System.Runtime.ExceptionServices;
+using System.Runtime.InteropServices;
+
+namespace MetaWebEx
+{
+	public partial class SiteMetadataManaged : SiteMetadata, IDisposable
+	{
+		public enum eContentType
+		{
+			FILENAME,
+			RAW_DATA
+		}
+
+		private void DisposeManaged()
+		{
+			this.gsp();
+		}
+
+		public unsafe global::ISiteMetadata* GetNative()
+		{
+			global::ISiteMetadata* result = (global::ISiteMetadata*)this.m_pSiteMetadata;
+			return result;
+		}
+
+		[HandleProcessCorruptedStateExceptions]
+		protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
+		{
+			if (disposing)
+			{
+				this.DisposeManaged();
+			}
+			else
+			{
+				this.gsp();
+			}
+		}
+
+		public sealed override void Dispose()
+		{
+			this.Dispose(true);
+			GC.SuppressFinalize(this);
+		}
+
+		private unsafe global::CSiteMetadataNativeGeneric* m_pSiteMetadata;
+	}
+}

@@ -1,0 +1,41 @@
+using System;
+
+namespace MetaWebEx
+{
+    public class PlaybackDeviceProviderManaged : IPlaybackDeviceProvider, IDisposable
+    {
+        unsafe public PlaybackDeviceProviderManaged()
+        {
+            Module1.gkv((IAudioCore*)Module1.gku());
+        }
+
+        [System.Runtime.ExceptionServices.HandleProcessCorruptedStateExceptions]
+        protected virtual void Dispose(bool disposing)
+        {
+            if (disposing)
+            {
+                DoDispose();
+            }
+            else
+            {
+                DoDisownedDispose();
+            }
+        }
+
+        public sealed override void Dispose()
+        {
+            Dispose(true);
+
+            GC.SuppressFinalize(this);
+        }
+
+        private void DoDispose()
+        {
+            DoDisownedDispose();
+        }
+
+        private void DoDisownedDispose()
+        {
+        }
+    }
+}
