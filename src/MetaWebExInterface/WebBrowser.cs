@@ -30,6 +30,8 @@ namespace MetaWebEx
 
 		public virtual void Initialize()
 		{
+			this._installPath = Module1.FindAppPath(this._mainModuleName);
+			this._isInstalled = this._installPath.Length > 0;
 		}
 
 		public string Id

@@ -1,20 +1,35 @@
 using System;
 using System.Collections.Generic;
+using System.IO;
 using System.Runtime.ExceptionServices;
 using System.Runtime.InteropServices;
 using MetaWebEx;
 
 internal class MetaWebExItem : Item, IDisposable
 {
+	public unsafe MetaWebExItem()
+	{
+		this.AdaptiveStreaming = new AdaptiveStreamingProperties();
+		this.appDesc = (RecordableAppDesc*)Marshal.AllocHGlobal(sizeof(RecordableAppDesc));
+		*this.appDesc = default(RecordableAppDesc);
+		this._tags = new Tags();
+		this._alternativeQualityFormatList = new List<AlternativeQualityFormat>();
+	}
+
 	private void DisposeManaged()
 	{
 		this.ReleaseUnmanaged();
 	}
 
-	private void ReleaseUnmanaged()
+	private unsafe void ReleaseUnmanaged()
 	{
 		this.adaptiveStreamingVideoCaptureStatus = null;
 		this.DeleteFiles();
+		if (this.appDesc != null)
+		{
+			Module1.delete((void*)this.appDesc, (uint)sizeof(RecordableAppDesc));
+			this.appDesc = null;
+		}
 	}
 
 	public virtual int Id
@@ -79,6 +94,19 @@ internal class MetaWebExItem : Item, IDisposable
 		set
 		{
 			this._sessionName = value;
+		}
+	}
+
+	public virtual Source Source
+	{
+		get
+		{
+			Source source = this.m_source;
+			return source;
+		}
+		set
+		{
+			this.m_source = value;
 		}
 	}
 
@@ -459,6 +487,14 @@ internal class MetaWebExItem : Item, IDisposable
 		if (this.AdaptiveStreaming.IsPart)
 		{
 			this.DeleteFile(this.FilePath);
+		}
+	}
+
+	private void DeleteFile(string filePath)
+	{
+		if (!string.IsNullOrEmpty(filePath) && File.Exists(filePath))
+		{
+			File.Delete(filePath);
 		}
 	}
 

@@ -44,6 +44,14 @@ namespace MetaWebEx
             m_listener = listener;
         }
 
+        public virtual void Start()
+        {
+            DummySpeedDetectorManaged dummySpeedDetector = new DummySpeedDetectorManaged(m_creationParams, m_listener);
+
+            m_dummyDetector = new System.Threading.Thread(dummySpeedDetector.DoDetectDummy);
+            m_dummyDetector.Start();
+        }
+
         IRecommendedRecordingSpeedDetectorListener m_listener;
         IRecommendedRecordingSpeedFactory.DetectorCreationParams m_creationParams;
         System.Threading.Thread m_dummyDetector;

@@ -17,6 +17,7 @@ namespace MetaWebEx
                 _appGeneration = appGeneration;
 
                 Initialize();
+                _isDefault = IsDefault();
             }
             catch
             {

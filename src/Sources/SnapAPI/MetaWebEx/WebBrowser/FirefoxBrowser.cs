@@ -13,6 +13,7 @@ namespace MetaWebEx
                 _isVideoRecordable = true;
 
                 Initialize();
+                _isDefault = IsDefault();
             }
             catch
             {

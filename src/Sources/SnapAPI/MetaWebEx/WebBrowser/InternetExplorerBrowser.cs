@@ -13,6 +13,7 @@ namespace MetaWebEx
                 _isHighSpeedVideoRecordingSupported = false; 
 
                 Initialize();
+                _isDefault = IsDefault();
             }
             catch
             {

@@ -18,6 +18,7 @@ namespace MetaWebEx
                 _appGeneration = appGeneration;
 
                 Initialize();
+                _isDefault = IsDefault();
             }
             catch
             {

@@ -1,0 +1,6 @@
+namespace MetaWebEx
+{
+	public class AdaptiveStreamingVideoCaptureStatus
+	{
+	}
+}

@@ -1,0 +1,7 @@
+namespace MetaWebEx
+{
+	public abstract class IPlaybackDeviceProvider
+	{
+		public abstract void Dispose();
+	}
+}

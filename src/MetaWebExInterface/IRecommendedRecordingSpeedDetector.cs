@@ -1,0 +1,9 @@
+namespace MetaWebEx
+{
+	public interface IRecommendedRecordingSpeedDetector
+	{
+		void SetListener(IRecommendedRecordingSpeedDetectorListener listener);
+
+		void Start();
+	}
+}

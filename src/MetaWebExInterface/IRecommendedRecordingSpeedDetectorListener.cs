@@ -1,0 +1,9 @@
+namespace MetaWebEx
+{
+	public interface IRecommendedRecordingSpeedDetectorListener
+	{
+		void Started();
+
+		void Finished(RecordingSpeed speed);
+	}
+}

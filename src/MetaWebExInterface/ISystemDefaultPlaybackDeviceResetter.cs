@@ -1,0 +1,7 @@
+namespace MetaWebEx
+{
+	public abstract class ISystemDefaultPlaybackDeviceResetter
+	{
+		public abstract void Dispose();
+	}
+}

@@ -1,0 +1,9 @@
+namespace MetaWebEx
+{
+	public class ResolvingResult
+	{
+		public int VideoWidth { get; set; }
+
+		public int VideoHeight { get; set; }
+	}
+}

@@ -1,0 +1,7 @@
+namespace MetaWebEx
+{
+	public abstract class SiteMetadata
+	{
+		public abstract void Dispose();
+	}
+}

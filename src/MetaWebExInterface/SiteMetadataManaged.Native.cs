@@ -1,0 +1,14 @@
+namespace MetaWebEx
+{
+	public partial class SiteMetadataManaged
+	{
+		private unsafe void gsp()
+		{
+			if (this.m_pSiteMetadata != null)
+			{
+				Module1.delete((void*)this.m_pSiteMetadata, 4u);
+				this.m_pSiteMetadata = null;
+			}
+		}
+	}
+}

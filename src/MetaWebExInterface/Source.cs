@@ -1,0 +1,8 @@
+namespace MetaWebEx
+{
+	public enum Source
+	{
+		Download,
+		Recording
+	}
+}

@@ -1,0 +1,15 @@
+namespace MetaWebEx
+{
+    public partial class SystemDefaultPlaybackDeviceResetterManaged
+    {
+        private unsafe void DoDisownedDispose()
+        {
+            if (m_pSystemDefaultPlaybackDeviceResetter != null)
+            {
+                Module1.delete((void*)m_pSystemDefaultPlaybackDeviceResetter, 4u);
+
+                m_pSystemDefaultPlaybackDeviceResetter = null;
+            }
+        }
+    }
+}

@@ -1,0 +1,16 @@
+// Stand-in for ATL's CStringW character access of the native C++ half (see ATL.li).
+using System;
+using System.Runtime.InteropServices;
+
+internal partial class Module1
+{
+	// The string's characters; null for an empty string.
+	internal static unsafe char* gjv(ATL.li* text)
+	{
+		if (text->handle == 0)
+		{
+			return null;
+		}
+		return (char*)GCHandle.FromIntPtr(new IntPtr(text->handle)).AddrOfPinnedObject();
+	}
+}
