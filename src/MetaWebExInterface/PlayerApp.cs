@@ -60,6 +60,15 @@ namespace MetaWebEx
 			}
 		}
 
+		public string InstallPath
+		{
+			get
+			{
+				string installPath = this._installPath;
+				return installPath;
+			}
+		}
+
 		public int MaxAllowedInstances
 		{
 			get
