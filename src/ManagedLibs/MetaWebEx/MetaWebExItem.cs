@@ -27,7 +27,7 @@ internal class MetaWebExItem : Item, IDisposable
 		this.DeleteFiles();
 		if (this.appDesc != null)
 		{
-			Module1.delete((void*)this.appDesc, (uint)sizeof(RecordableAppDesc));
+			Marshal.FreeHGlobal((IntPtr)this.appDesc);
 			this.appDesc = null;
 		}
 	}
