@@ -116,10 +116,10 @@ namespace MetaWebEx.Tests
 			RecordableAppDesc desc = new RecordableAppDesc
 			{
 				ProcessId = 4321,
-				ProcessName = new ATL.li("Spotify.exe"),
+				ProcessName = new ATL.CStringW("Spotify.exe"),
 				WindowHandle = 77,
-				WindowTitle = new ATL.li("Song - Artist"),
-				ProcessVersion = new ATL.li("1.2.3")
+				WindowTitle = new ATL.CStringW("Song - Artist"),
+				ProcessVersion = new ATL.CStringW("1.2.3")
 			};
 			MetaWebExItem item = new MetaWebExItem();
 			item.UpdateAppDesc(&desc);

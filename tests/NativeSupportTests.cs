@@ -9,7 +9,7 @@ namespace MetaWebEx.Tests
 		{
 			using (new PlaybackDeviceProviderManaged())
 			{
-				Assert.Equal(1, Module1.gku()->IsReady);
+				Assert.Equal(1, Module1.GetAudioCore()->IsReady);
 			}
 			new SoundDeviceUtilsManaged().Dispose();
 			new SystemDefaultPlaybackDeviceResetterManaged().Dispose();
@@ -26,14 +26,14 @@ namespace MetaWebEx.Tests
 		[Fact]
 		public unsafe void RootStringsAreKeptAndLanguageSupportLeavesItsMessage()
 		{
-			adr root;
+			gcroot root;
 			Module1.AllocRoot(&root);
 			Module1.SetRootString(&root, "text");
 			Assert.Equal("text", Module1.GetRootString(&root));
 			Module1.FreeRoot(&root);
 			Assert.Equal(0, *(int*)&root);
 
-			d.LanguageSupport languageSupport = default(d.LanguageSupport);
+			CrtImplementationDetails.LanguageSupport languageSupport = default(CrtImplementationDetails.LanguageSupport);
 			Module1.AllocRoot(&languageSupport.ErrorMessage);
 			Module1.InitializeLanguageSupport(&languageSupport);
 			Assert.Equal("The C++ module failed to load.\n", Module1.GetRootString(&languageSupport.ErrorMessage));

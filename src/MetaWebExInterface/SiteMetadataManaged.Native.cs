@@ -2,7 +2,7 @@ namespace MetaWebEx
 {
 	public partial class SiteMetadataManaged
 	{
-		private unsafe void gsp()
+		private unsafe void ReleaseUnmanaged()
 		{
 			if (this.m_pSiteMetadata != null)
 			{

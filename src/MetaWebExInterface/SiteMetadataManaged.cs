@@ -14,7 +14,7 @@ namespace MetaWebEx
 
 		private void DisposeManaged()
 		{
-			this.gsp();
+			this.ReleaseUnmanaged();
 		}
 
 		public unsafe global::ISiteMetadata* GetNative()
@@ -32,7 +32,7 @@ namespace MetaWebEx
 			}
 			else
 			{
-				this.gsp();
+				this.ReleaseUnmanaged();
 			}
 		}
 

@@ -1,4 +1,4 @@
-// Stand-in for the native audio core of the C++ half: gku gives the process's audio core, gkv readies it.
+// Stand-in for the native audio core of the C++ half: GetAudioCore gives the process's audio core, InitializeAudioCore readies it.
 using System.Runtime.InteropServices;
 
 internal partial class Module1
@@ -7,7 +7,7 @@ internal partial class Module1
 
 	private static unsafe IAudioCore* audioCore;
 
-	internal static unsafe IAudioCore* gku()
+	internal static unsafe IAudioCore* GetAudioCore()
 	{
 		lock (audioCoreLock)
 		{
@@ -20,7 +20,7 @@ internal partial class Module1
 		}
 	}
 
-	internal static unsafe void gkv(IAudioCore* core)
+	internal static unsafe void InitializeAudioCore(IAudioCore* core)
 	{
 		core->IsReady = 1;
 	}

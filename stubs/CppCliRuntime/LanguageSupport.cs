@@ -1,9 +1,9 @@
 // Stand-in for the C++/CLI runtime's LanguageSupport: the root of its load-failure message, then whether the module is set up.
-namespace d
+namespace CrtImplementationDetails
 {
 	internal struct LanguageSupport
 	{
-		public adr ErrorMessage;
+		public gcroot ErrorMessage;
 
 		public int IsInitialized;
 	}

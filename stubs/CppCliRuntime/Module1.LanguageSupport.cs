@@ -3,19 +3,19 @@ using System;
 
 internal partial class Module1
 {
-	internal static int cur;
+	internal static int InitializationCount;
 
-	internal static unsafe void ggk(d.LanguageSupport* languageSupport)
+	internal static unsafe void InitializeLanguageSupportCore(CrtImplementationDetails.LanguageSupport* languageSupport)
 	{
 		languageSupport->IsInitialized = 1;
 	}
 
-	internal static unsafe void ggp(d.LanguageSupport* languageSupport, Exception innerException)
+	internal static unsafe void CleanupLanguageSupport(CrtImplementationDetails.LanguageSupport* languageSupport, Exception innerException)
 	{
 		languageSupport->IsInitialized = 0;
 	}
 
-	internal static void gfm(string message, Exception innerException)
+	internal static void RaiseLoadException(string message, Exception innerException)
 	{
 		throw new TypeLoadException(message, innerException);
 	}

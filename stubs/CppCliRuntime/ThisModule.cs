@@ -1,5 +1,5 @@
 // Stand-in for the C++/CLI runtime's ThisModule: a type whose module is this assembly's.
-namespace d
+namespace CrtImplementationDetails
 {
 	internal class ThisModule
 	{

@@ -194,7 +194,7 @@ internal class MetaWebExItem : Item, IDisposable
 	{
 		get
 		{
-			string result = new string(Module1.gjv((ATL.li*)((byte*)this.appDesc + 4)));
+			string result = new string(Module1.GetString((ATL.CStringW*)((byte*)this.appDesc + 4)));
 			return result;
 		}
 	}
@@ -203,7 +203,7 @@ internal class MetaWebExItem : Item, IDisposable
 	{
 		get
 		{
-			string result = new string(Module1.gjv((ATL.li*)((byte*)this.appDesc + 44)));
+			string result = new string(Module1.GetString((ATL.CStringW*)((byte*)this.appDesc + 44)));
 			return result;
 		}
 	}
@@ -212,7 +212,7 @@ internal class MetaWebExItem : Item, IDisposable
 	{
 		get
 		{
-			string result = new string(Module1.gjv((ATL.li*)((byte*)this.appDesc + 12)));
+			string result = new string(Module1.GetString((ATL.CStringW*)((byte*)this.appDesc + 12)));
 			return result;
 		}
 	}
@@ -516,9 +516,9 @@ internal class MetaWebExItem : Item, IDisposable
 
 	public unsafe void UpdateAppDesc(RecordableAppDesc* appDesc)
 	{
-		Module1.evv(this.appDesc, appDesc);
+		Module1.CopyAppDesc(this.appDesc, appDesc);
 		this.ProcessId = (uint)(*(int*)appDesc);
-		this.ProcessName = new string(Module1.gjv((ATL.li*)((byte*)appDesc + 4)));
+		this.ProcessName = new string(Module1.GetString((ATL.CStringW*)((byte*)appDesc + 4)));
 		this.AppMainWindowHandle = (HWND__*)(*(int*)((byte*)appDesc + 8));
 		this.AppMainWindowTitleDomain = (Domain)(*(int*)((byte*)appDesc + 16));
 	}

@@ -7,7 +7,7 @@ using Microsoft.Win32;
 
 internal partial class Module1
 {
-	internal static unsafe void evv(RecordableAppDesc* destination, RecordableAppDesc* source)
+	internal static unsafe void CopyAppDesc(RecordableAppDesc* destination, RecordableAppDesc* source)
 	{
 		*destination = *source;
 	}

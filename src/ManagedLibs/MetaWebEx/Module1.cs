@@ -11,44 +11,44 @@ internal partial class Module1
 	[SecurityCritical]
 	[DebuggerStepThrough]
 	[ReliabilityContract(Consistency.WillNotCorruptState, Cer.Success)]
-	internal static unsafe void InitializeLanguageSupport(d.LanguageSupport* languageSupport)
+	internal static unsafe void InitializeLanguageSupport(CrtImplementationDetails.LanguageSupport* languageSupport)
 	{
 		bool initialized = false;
 		RuntimeHelpers.PrepareConstrainedRegions();
 		try
 		{
-			Module1.SetRootString((adr*)languageSupport, "The C++ module failed to load.\n");
+			Module1.SetRootString((gcroot*)languageSupport, "The C++ module failed to load.\n");
 			RuntimeHelpers.PrepareConstrainedRegions();
 			try
 			{
 			}
 			finally
 			{
-				Interlocked.Increment(ref cur);
+				Interlocked.Increment(ref InitializationCount);
 				initialized = true;
 			}
-			Module1.ggk(languageSupport);
+			Module1.InitializeLanguageSupportCore(languageSupport);
 		}
 		catch (Exception ex)
 		{
 			if (initialized)
 			{
-				Module1.ggp(languageSupport, ex);
+				Module1.CleanupLanguageSupport(languageSupport, ex);
 			}
-			Module1.gfm(Module1.GetRootString((adr*)languageSupport), ex);
+			Module1.RaiseLoadException(Module1.GetRootString((gcroot*)languageSupport), ex);
 		}
 		catch
 		{
 			if (initialized)
 			{
-				Module1.ggp(languageSupport, null);
+				Module1.CleanupLanguageSupport(languageSupport, null);
 			}
-			Module1.gfm(Module1.GetRootString((adr*)languageSupport), (Exception)null);
+			Module1.RaiseLoadException(Module1.GetRootString((gcroot*)languageSupport), (Exception)null);
 		}
 	}
 
 	[SecuritySafeCritical]
-	internal static unsafe string GetRootString(adr* root)
+	internal static unsafe string GetRootString(gcroot* root)
 	{
 		IntPtr address = new IntPtr(*(int*)root);
 		GCHandle gchandle = GCHandle.FromIntPtr(address);
@@ -57,7 +57,7 @@ internal partial class Module1
 
 	[SecurityCritical]
 	[DebuggerStepThrough]
-	internal static unsafe adr* SetRootString(adr* root, string text)
+	internal static unsafe gcroot* SetRootString(gcroot* root, string text)
 	{
 		IntPtr address = new IntPtr(*(int*)root);
 		GCHandle gchandle = GCHandle.FromIntPtr(address);
@@ -67,7 +67,7 @@ internal partial class Module1
 
 	[SecurityCritical]
 	[DebuggerStepThrough]
-	internal static unsafe void FreeRoot(adr* root)
+	internal static unsafe void FreeRoot(gcroot* root)
 	{
 		IntPtr address = new IntPtr(*(int*)root);
 		GCHandle gchandle = GCHandle.FromIntPtr(address);
@@ -77,7 +77,7 @@ internal partial class Module1
 
 	[SecuritySafeCritical]
 	[DebuggerStepThrough]
-	internal static unsafe adr* AllocRoot(adr* root)
+	internal static unsafe gcroot* AllocRoot(gcroot* root)
 	{
 		IntPtr intPtr = GCHandle.ToIntPtr(GCHandle.Alloc(null));
 		*(int*)root = intPtr.ToInt32();
@@ -87,7 +87,7 @@ internal partial class Module1
 	[DebuggerStepThrough]
 	internal static ModuleHandle GetThisModuleHandle()
 	{
-		return typeof(d.ThisModule).Module.ModuleHandle;
+		return typeof(CrtImplementationDetails.ThisModule).Module.ModuleHandle;
 	}
 
 	[SecurityCritical]

@@ -8,17 +8,17 @@ internal struct RecordableAppDesc
 	public int ProcessId;
 
 	[FieldOffset(4)]
-	public ATL.li ProcessName;
+	public ATL.CStringW ProcessName;
 
 	[FieldOffset(8)]
 	public int WindowHandle;
 
 	[FieldOffset(12)]
-	public ATL.li WindowTitle;
+	public ATL.CStringW WindowTitle;
 
 	[FieldOffset(16)]
 	public int WindowTitleDomain;
 
 	[FieldOffset(44)]
-	public ATL.li ProcessVersion;
+	public ATL.CStringW ProcessVersion;
 }

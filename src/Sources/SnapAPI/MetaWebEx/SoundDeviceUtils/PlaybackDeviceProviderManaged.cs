@@ -6,7 +6,7 @@ namespace MetaWebEx
     {
         unsafe public PlaybackDeviceProviderManaged()
         {
-            Module1.gkv((IAudioCore*)Module1.gku());
+            Module1.InitializeAudioCore((IAudioCore*)Module1.GetAudioCore());
         }
 
         [System.Runtime.ExceptionServices.HandleProcessCorruptedStateExceptions]

@@ -2,6 +2,6 @@
 using System.Runtime.InteropServices;
 
 [StructLayout(LayoutKind.Sequential, Size = 4)]
-internal struct adr
+internal struct gcroot
 {
 }
