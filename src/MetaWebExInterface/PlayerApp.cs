@@ -36,8 +36,7 @@ namespace MetaWebEx
 		{
 			get
 			{
-				string id = this._id;
-				return id;
+				return this._id;
 			}
 		}
 
@@ -45,8 +44,7 @@ namespace MetaWebEx
 		{
 			get
 			{
-				string name = this._name;
-				return name;
+				return this._name;
 			}
 		}
 
@@ -55,8 +53,7 @@ namespace MetaWebEx
 			[return: MarshalAs(UnmanagedType.U1)]
 			get
 			{
-				bool isInstalled = this._isInstalled;
-				return isInstalled;
+				return this._isInstalled;
 			}
 		}
 
@@ -64,8 +61,7 @@ namespace MetaWebEx
 		{
 			get
 			{
-				string installPath = this._installPath;
-				return installPath;
+				return this._installPath;
 			}
 		}
 
@@ -73,8 +69,7 @@ namespace MetaWebEx
 		{
 			get
 			{
-				int maxAllowedInstances = this._maxAllowedInstances;
-				return maxAllowedInstances;
+				return this._maxAllowedInstances;
 			}
 		}
 
@@ -83,71 +78,61 @@ namespace MetaWebEx
 			[return: MarshalAs(UnmanagedType.U1)]
 			get
 			{
-				bool isTagPollingSupported = this._isTagPollingSupported;
-				return isTagPollingSupported;
+				return this._isTagPollingSupported;
 			}
 		}
 
 		[return: MarshalAs(UnmanagedType.U1)]
 		public virtual bool Launch()
 		{
-			bool result = this.IsInstalled && Module1.StartApp(this._installPath, null);
-			return result;
+			return this.IsInstalled && Module1.StartApp(this._installPath, null);
 		}
 
 		[return: MarshalAs(UnmanagedType.U1)]
 		public virtual bool IsRunning()
 		{
-			bool result = Module1.IsAppRunning(this._mainModuleName);
-			return result;
+			return Module1.IsAppRunning(this._mainModuleName);
 		}
 
 		[return: MarshalAs(UnmanagedType.U1)]
 		public virtual bool Close()
 		{
-			bool result = Module1.CloseApp(this._mainModuleName);
-			return result;
+			return Module1.CloseApp(this._mainModuleName);
 		}
 
 		[return: MarshalAs(UnmanagedType.U1)]
 		public virtual bool Kill()
 		{
-			bool result = Module1.KillApp(this._mainModuleName);
-			return result;
+			return Module1.KillApp(this._mainModuleName);
 		}
 
 		[return: MarshalAs(UnmanagedType.U1)]
 		public virtual unsafe bool BringToTop()
 		{
 			HWND__* window = Module1.FindAppWindow(this._mainModuleName, this._windowClassName, 0);
-			bool result = window != null && Module1.SetForegroundWindow(window) != 0;
-			return result;
+			return window != null && Module1.SetForegroundWindow(window) != 0;
 		}
 
 		[return: MarshalAs(UnmanagedType.U1)]
 		public virtual bool IsRestartNeededForRecordingQuality(RecordingQuality quality)
 		{
-			bool result = false;
-			return result;
+			return false;
 		}
 
 		public virtual List<RecordingQualityProfile> GetRecordingQualityProfiles()
 		{
-			List<RecordingQualityProfile> result = new List<RecordingQualityProfile>();
-			return result;
+			return new List<RecordingQualityProfile>();
 		}
 
 		[return: MarshalAs(UnmanagedType.U1)]
 		public virtual bool IsRestartNeededForRecordingQualityProfile(RecordingQualityProfile oldQualityProfile, RecordingQualityProfile newQualityProfile)
 		{
-			bool result = false;
-			return result;
+			return false;
 		}
 
 		public virtual List<RecordingSpeed> GetRecordingSpeeds()
 		{
-			List<RecordingSpeed> result = new List<RecordingSpeed>();
-			return result;
+			return new List<RecordingSpeed>();
 		}
 
 		[HandleProcessCorruptedStateExceptions]

@@ -6,7 +6,7 @@ namespace MetaWebEx
 		{
 			if (this.m_pSiteMetadata != null)
 			{
-				Module1.delete((void*)this.m_pSiteMetadata, 4u);
+				Module1.delete(this.m_pSiteMetadata, 4u);
 				this.m_pSiteMetadata = null;
 			}
 		}

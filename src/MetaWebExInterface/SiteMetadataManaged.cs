@@ -17,10 +17,9 @@ namespace MetaWebEx
 			this.ReleaseUnmanaged();
 		}
 
-		public unsafe global::ISiteMetadata* GetNative()
+		public unsafe ISiteMetadata* GetNative()
 		{
-			global::ISiteMetadata* result = (global::ISiteMetadata*)this.m_pSiteMetadata;
-			return result;
+			return (ISiteMetadata*)this.m_pSiteMetadata;
 		}
 
 		[HandleProcessCorruptedStateExceptions]
@@ -42,6 +41,6 @@ namespace MetaWebEx
 			GC.SuppressFinalize(this);
 		}
 
-		private unsafe global::CSiteMetadataNativeGeneric* m_pSiteMetadata;
+		private unsafe CSiteMetadataNativeGeneric* m_pSiteMetadata;
 	}
 }

@@ -8,22 +8,19 @@ namespace MetaWebEx
 		[return: MarshalAs(UnmanagedType.U1)]
 		protected bool IsRunning()
 		{
-			bool result = Module1.IsAppRunning(this._mainModuleName);
-			return result;
+			return Module1.IsAppRunning(this._mainModuleName);
 		}
 
 		[return: MarshalAs(UnmanagedType.U1)]
 		protected bool Close()
 		{
-			bool result = Module1.CloseApp(this._mainModuleName);
-			return result;
+			return Module1.CloseApp(this._mainModuleName);
 		}
 
 		[return: MarshalAs(UnmanagedType.U1)]
 		protected bool Kill()
 		{
-			bool result = Module1.KillApp(this._mainModuleName);
-			return result;
+			return Module1.KillApp(this._mainModuleName);
 		}
 
 		[return: MarshalAs(UnmanagedType.U1)]
@@ -50,15 +47,13 @@ namespace MetaWebEx
 
 		internal unsafe HWND__* GetBrowserWindow(int timeout)
 		{
-			HWND__* window = Module1.FindAppWindow(this._mainModuleName, this._windowClassName, timeout);
-			return window;
+			return Module1.FindAppWindow(this._mainModuleName, this._windowClassName, timeout);
 		}
 
 		[return: MarshalAs(UnmanagedType.U1)]
 		protected virtual bool SupportsVideoOverlays()
 		{
-			bool result = false;
-			return result;
+			return false;
 		}
 	}
 }

@@ -38,8 +38,7 @@ namespace MetaWebEx
 		{
 			get
 			{
-				string id = this._id;
-				return id;
+				return this._id;
 			}
 		}
 
@@ -47,8 +46,7 @@ namespace MetaWebEx
 		{
 			get
 			{
-				string name = this._name;
-				return name;
+				return this._name;
 			}
 		}
 
@@ -57,8 +55,7 @@ namespace MetaWebEx
 			[return: MarshalAs(UnmanagedType.U1)]
 			get
 			{
-				bool isInstalled = this._isInstalled;
-				return isInstalled;
+				return this._isInstalled;
 			}
 		}
 
@@ -67,8 +64,7 @@ namespace MetaWebEx
 			[return: MarshalAs(UnmanagedType.U1)]
 			get
 			{
-				bool isDefault = this._isDefault;
-				return isDefault;
+				return this._isDefault;
 			}
 		}
 
@@ -76,8 +72,7 @@ namespace MetaWebEx
 		{
 			get
 			{
-				string installPath = this._installPath;
-				return installPath;
+				return this._installPath;
 			}
 		}
 
@@ -86,8 +81,7 @@ namespace MetaWebEx
 			[return: MarshalAs(UnmanagedType.U1)]
 			get
 			{
-				bool isTagPollingSupported = this._isTagPollingSupported;
-				return isTagPollingSupported;
+				return this._isTagPollingSupported;
 			}
 		}
 
@@ -96,8 +90,7 @@ namespace MetaWebEx
 			[return: MarshalAs(UnmanagedType.U1)]
 			get
 			{
-				bool isSandboxable = this._isSandboxable;
-				return isSandboxable;
+				return this._isSandboxable;
 			}
 		}
 
@@ -106,8 +99,7 @@ namespace MetaWebEx
 			[return: MarshalAs(UnmanagedType.U1)]
 			get
 			{
-				bool isVideoRecordable = this._isVideoRecordable;
-				return isVideoRecordable;
+				return this._isVideoRecordable;
 			}
 		}
 
@@ -116,8 +108,7 @@ namespace MetaWebEx
 			[return: MarshalAs(UnmanagedType.U1)]
 			get
 			{
-				bool flag = this.SupportsVideoOverlays();
-				return flag;
+				return this.SupportsVideoOverlays();
 			}
 		}
 
@@ -126,16 +117,14 @@ namespace MetaWebEx
 			[return: MarshalAs(UnmanagedType.U1)]
 			get
 			{
-				bool isHighSpeedVideoRecordingSupported = this._isHighSpeedVideoRecordingSupported;
-				return isHighSpeedVideoRecordingSupported;
+				return this._isHighSpeedVideoRecordingSupported;
 			}
 		}
 
 		[return: MarshalAs(UnmanagedType.U1)]
 		public virtual bool PreLaunch(SiteHintBrowser.LaunchParams param)
 		{
-			bool result = true;
-			return result;
+			return true;
 		}
 
 		[return: MarshalAs(UnmanagedType.U1)]
@@ -160,25 +149,21 @@ namespace MetaWebEx
 		[return: MarshalAs(UnmanagedType.U1)]
 		public virtual bool Launch(string url)
 		{
-			SiteHintBrowser.LaunchParams launchParams = null;
-			launchParams = new SiteHintBrowser.LaunchParams();
+			SiteHintBrowser.LaunchParams launchParams = new SiteHintBrowser.LaunchParams();
 			launchParams.Url = url;
-			bool result = this.Launch(launchParams);
-			return result;
+			return this.Launch(launchParams);
 		}
 
 		public virtual string GetCommandLineArguments(SiteHintBrowser.LaunchParams param)
 		{
-			string result = "--no-sandbox --enable-features=AudioServiceLaunchOnStartup";
-			return result;
+			return "--no-sandbox --enable-features=AudioServiceLaunchOnStartup";
 		}
 
 		[return: MarshalAs(UnmanagedType.U1)]
 		public virtual bool IsRunning(ref SiteHintBrowser.RunningParams param)
 		{
 			param = new SiteHintBrowser.RunningParams();
-			bool result = this.IsRunning();
-			return result;
+			return this.IsRunning();
 		}
 
 		[return: MarshalAs(UnmanagedType.U1)]
@@ -199,8 +184,7 @@ namespace MetaWebEx
 
 		public virtual string GetJavascriptCodeToInject()
 		{
-			string result = "";
-			return result;
+			return "";
 		}
 
 		[return: MarshalAs(UnmanagedType.U1)]
@@ -221,8 +205,7 @@ namespace MetaWebEx
 		[return: MarshalAs(UnmanagedType.U1)]
 		protected bool LaunchUsingDefaultPath(string url, string browserName)
 		{
-			bool result = this.LaunchUsingDefaultPath(url, browserName, null);
-			return result;
+			return this.LaunchUsingDefaultPath(url, browserName, null);
 		}
 
 		[HandleProcessCorruptedStateExceptions]

@@ -36,8 +36,7 @@ internal class MetaWebExItem : Item, IDisposable
 	{
 		get
 		{
-			int num = this.m_id;
-			return num;
+			return this.m_id;
 		}
 		set
 		{
@@ -49,8 +48,7 @@ internal class MetaWebExItem : Item, IDisposable
 	{
 		get
 		{
-			int num = this.m_streamingProcessId;
-			return num;
+			return this.m_streamingProcessId;
 		}
 		set
 		{
@@ -62,8 +60,7 @@ internal class MetaWebExItem : Item, IDisposable
 	{
 		get
 		{
-			string tormeraItemInfoKey = this._tormeraItemInfoKey;
-			return tormeraItemInfoKey;
+			return this._tormeraItemInfoKey;
 		}
 		set
 		{
@@ -75,8 +72,7 @@ internal class MetaWebExItem : Item, IDisposable
 	{
 		get
 		{
-			double num = this.m_creationTime;
-			return num;
+			return this.m_creationTime;
 		}
 		set
 		{
@@ -88,8 +84,7 @@ internal class MetaWebExItem : Item, IDisposable
 	{
 		get
 		{
-			string sessionName = this._sessionName;
-			return sessionName;
+			return this._sessionName;
 		}
 		set
 		{
@@ -101,8 +96,7 @@ internal class MetaWebExItem : Item, IDisposable
 	{
 		get
 		{
-			Source source = this.m_source;
-			return source;
+			return this.m_source;
 		}
 		set
 		{
@@ -115,8 +109,7 @@ internal class MetaWebExItem : Item, IDisposable
 		[return: MarshalAs(UnmanagedType.U1)]
 		get
 		{
-			bool isVideo = this._isVideo;
-			return isVideo;
+			return this._isVideo;
 		}
 		[param: MarshalAs(UnmanagedType.U1)]
 		set
@@ -129,8 +122,7 @@ internal class MetaWebExItem : Item, IDisposable
 	{
 		get
 		{
-			string name = this._name;
-			return name;
+			return this._name;
 		}
 		set
 		{
@@ -142,8 +134,7 @@ internal class MetaWebExItem : Item, IDisposable
 	{
 		get
 		{
-			string description = this._description;
-			return description;
+			return this._description;
 		}
 		set
 		{
@@ -155,8 +146,7 @@ internal class MetaWebExItem : Item, IDisposable
 	{
 		get
 		{
-			string domainName = this._domainName;
-			return domainName;
+			return this._domainName;
 		}
 		set
 		{
@@ -168,8 +158,7 @@ internal class MetaWebExItem : Item, IDisposable
 	{
 		get
 		{
-			string filePath = this._filePath;
-			return filePath;
+			return this._filePath;
 		}
 		set
 		{
@@ -181,8 +170,7 @@ internal class MetaWebExItem : Item, IDisposable
 	{
 		get
 		{
-			string fileName = this._fileName;
-			return fileName;
+			return this._fileName;
 		}
 		set
 		{
@@ -194,8 +182,7 @@ internal class MetaWebExItem : Item, IDisposable
 	{
 		get
 		{
-			string result = new string(Module1.GetString((ATL.CStringW*)((byte*)this.appDesc + 4)));
-			return result;
+			return new string(Module1.GetString(&this.appDesc->ProcessName));
 		}
 	}
 
@@ -203,8 +190,7 @@ internal class MetaWebExItem : Item, IDisposable
 	{
 		get
 		{
-			string result = new string(Module1.GetString((ATL.CStringW*)((byte*)this.appDesc + 44)));
-			return result;
+			return new string(Module1.GetString(&this.appDesc->ProcessVersion));
 		}
 	}
 
@@ -212,8 +198,7 @@ internal class MetaWebExItem : Item, IDisposable
 	{
 		get
 		{
-			string result = new string(Module1.GetString((ATL.CStringW*)((byte*)this.appDesc + 12)));
-			return result;
+			return new string(Module1.GetString(&this.appDesc->WindowTitle));
 		}
 	}
 
@@ -221,8 +206,7 @@ internal class MetaWebExItem : Item, IDisposable
 	{
 		get
 		{
-			string appName = this._appName;
-			return appName;
+			return this._appName;
 		}
 		set
 		{
@@ -234,8 +218,7 @@ internal class MetaWebExItem : Item, IDisposable
 	{
 		get
 		{
-			long totalSize = this._totalSize;
-			return totalSize;
+			return this._totalSize;
 		}
 		set
 		{
@@ -247,8 +230,7 @@ internal class MetaWebExItem : Item, IDisposable
 	{
 		get
 		{
-			string downloadUrl = this._downloadUrl;
-			return downloadUrl;
+			return this._downloadUrl;
 		}
 		set
 		{
@@ -261,8 +243,7 @@ internal class MetaWebExItem : Item, IDisposable
 		[return: MarshalAs(UnmanagedType.U1)]
 		get
 		{
-			bool urlNeedsResolving = this._urlNeedsResolving;
-			return urlNeedsResolving;
+			return this._urlNeedsResolving;
 		}
 		[param: MarshalAs(UnmanagedType.U1)]
 		set
@@ -275,8 +256,7 @@ internal class MetaWebExItem : Item, IDisposable
 	{
 		get
 		{
-			string pluginName = this._pluginName;
-			return pluginName;
+			return this._pluginName;
 		}
 		set
 		{
@@ -288,8 +268,7 @@ internal class MetaWebExItem : Item, IDisposable
 	{
 		get
 		{
-			string sourceKey = this._sourceKey;
-			return sourceKey;
+			return this._sourceKey;
 		}
 		set
 		{
@@ -301,8 +280,7 @@ internal class MetaWebExItem : Item, IDisposable
 	{
 		get
 		{
-			IntPtr intPtr = new IntPtr((void*)this.VideoWindowHandle);
-			return intPtr;
+			return new IntPtr(this.VideoWindowHandle);
 		}
 	}
 
@@ -323,8 +301,7 @@ internal class MetaWebExItem : Item, IDisposable
 			{
 				num = this.videoWidth;
 			}
-			int num2 = num;
-			return num2;
+			return num;
 		}
 	}
 
@@ -345,8 +322,7 @@ internal class MetaWebExItem : Item, IDisposable
 			{
 				num = this.videoHeight;
 			}
-			int num2 = num;
-			return num2;
+			return num;
 		}
 	}
 
@@ -355,8 +331,7 @@ internal class MetaWebExItem : Item, IDisposable
 		[return: MarshalAs(UnmanagedType.U1)]
 		get
 		{
-			bool isTagged = this._isTagged;
-			return isTagged;
+			return this._isTagged;
 		}
 		[param: MarshalAs(UnmanagedType.U1)]
 		set
@@ -377,8 +352,7 @@ internal class MetaWebExItem : Item, IDisposable
 	{
 		get
 		{
-			Tags tags = this._tags;
-			return tags;
+			return this._tags;
 		}
 		set
 		{
@@ -390,8 +364,7 @@ internal class MetaWebExItem : Item, IDisposable
 	{
 		get
 		{
-			List<AlternativeQualityFormat> alternativeQualityFormatList = this._alternativeQualityFormatList;
-			return alternativeQualityFormatList;
+			return this._alternativeQualityFormatList;
 		}
 		set
 		{
@@ -403,8 +376,7 @@ internal class MetaWebExItem : Item, IDisposable
 	{
 		get
 		{
-			ItemAttribs attribs = this._attribs;
-			return attribs;
+			return this._attribs;
 		}
 	}
 
@@ -412,8 +384,7 @@ internal class MetaWebExItem : Item, IDisposable
 	{
 		get
 		{
-			Stats newItemStats = this._newItemStats;
-			return newItemStats;
+			return this._newItemStats;
 		}
 	}
 
@@ -421,8 +392,7 @@ internal class MetaWebExItem : Item, IDisposable
 	{
 		get
 		{
-			Stats finishedItemStats = this._finishedItemStats;
-			return finishedItemStats;
+			return this._finishedItemStats;
 		}
 	}
 
@@ -430,8 +400,7 @@ internal class MetaWebExItem : Item, IDisposable
 	{
 		get
 		{
-			string resolvedThumbnailUrl = this._resolvedThumbnailUrl;
-			return resolvedThumbnailUrl;
+			return this._resolvedThumbnailUrl;
 		}
 		set
 		{
@@ -443,8 +412,7 @@ internal class MetaWebExItem : Item, IDisposable
 	{
 		get
 		{
-			string tormeraClipUID = this._tormeraClipUID;
-			return tormeraClipUID;
+			return this._tormeraClipUID;
 		}
 		set
 		{
@@ -463,15 +431,13 @@ internal class MetaWebExItem : Item, IDisposable
 		{
 			text = this.FilePath;
 		}
-		string text2 = text;
-		return text2;
+		return text;
 	}
 
 	[return: MarshalAs(UnmanagedType.U1)]
 	public bool HasBackupFileSupport()
 	{
-		bool flag = this.Source == Source.Recording;
-		return flag;
+		return this.Source == Source.Recording;
 	}
 
 	public void DeleteBackupFile()
@@ -501,42 +467,40 @@ internal class MetaWebExItem : Item, IDisposable
 	[return: MarshalAs(UnmanagedType.U1)]
 	public bool hasArtistOrTitle()
 	{
-		int num;
+		bool result;
 		if (string.IsNullOrEmpty(this.Tags.Artist) && string.IsNullOrEmpty(this.Tags.Title))
 		{
-			num = 0;
+			result = false;
 		}
 		else
 		{
-			num = 1;
+			result = true;
 		}
-		bool flag = num != 0;
-		return flag;
+		return result;
 	}
 
 	public unsafe void UpdateAppDesc(RecordableAppDesc* appDesc)
 	{
 		Module1.CopyAppDesc(this.appDesc, appDesc);
-		this.ProcessId = (uint)(*(int*)appDesc);
-		this.ProcessName = new string(Module1.GetString((ATL.CStringW*)((byte*)appDesc + 4)));
-		this.AppMainWindowHandle = (HWND__*)(*(int*)((byte*)appDesc + 8));
-		this.AppMainWindowTitleDomain = (Domain)(*(int*)((byte*)appDesc + 16));
+		this.ProcessId = (uint)appDesc->ProcessId;
+		this.ProcessName = new string(Module1.GetString(&appDesc->ProcessName));
+		this.AppMainWindowHandle = (HWND__*)appDesc->WindowHandle;
+		this.AppMainWindowTitleDomain = (Domain)appDesc->WindowTitleDomain;
 	}
 
 	[return: MarshalAs(UnmanagedType.U1)]
 	public bool IsCaching()
 	{
-		int num;
+		bool result;
 		if (!this.wasStartedByUser && this.IsInProgress)
 		{
-			num = 1;
+			result = true;
 		}
 		else
 		{
-			num = 0;
+			result = false;
 		}
-		bool flag = num != 0;
-		return flag;
+		return result;
 	}
 
 	public void UpdateVideoSize(ResolvingResult result)

@@ -57,8 +57,7 @@ internal class MetaWebExItemList : Dictionary<int, MetaWebExItem>, IDisposable
 	{
 		lock (this)
 		{
-			MetaWebExItem metaWebExItem = this.GetItem(id);
-			return metaWebExItem != null;
+			return this.GetItem(id) != null;
 		}
 	}
 

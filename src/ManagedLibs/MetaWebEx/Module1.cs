@@ -43,7 +43,7 @@ internal partial class Module1
 			{
 				Module1.CleanupLanguageSupport(languageSupport, null);
 			}
-			Module1.RaiseLoadException(Module1.GetRootString((gcroot*)languageSupport), (Exception)null);
+			Module1.RaiseLoadException(Module1.GetRootString((gcroot*)languageSupport), null);
 		}
 	}
 

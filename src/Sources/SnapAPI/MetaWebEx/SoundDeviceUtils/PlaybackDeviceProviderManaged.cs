@@ -6,7 +6,7 @@ namespace MetaWebEx
     {
         unsafe public PlaybackDeviceProviderManaged()
         {
-            Module1.InitializeAudioCore((IAudioCore*)Module1.GetAudioCore());
+            Module1.InitializeAudioCore(Module1.GetAudioCore());
         }
 
         [System.Runtime.ExceptionServices.HandleProcessCorruptedStateExceptions]

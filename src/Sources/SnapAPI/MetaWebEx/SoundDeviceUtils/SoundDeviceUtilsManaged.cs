@@ -33,7 +33,7 @@ namespace MetaWebEx
         {
             if (m_pSoundDeviceUtils != null)
             {
-                Module1.delete((void*)m_pSoundDeviceUtils, 4u);
+                Module1.delete(m_pSoundDeviceUtils, 4u);
 
                 m_pSoundDeviceUtils = null;
             }

@@ -6,7 +6,7 @@ namespace MetaWebEx
         {
             if (m_pSystemDefaultPlaybackDeviceResetter != null)
             {
-                Module1.delete((void*)m_pSystemDefaultPlaybackDeviceResetter, 4u);
+                Module1.delete(m_pSystemDefaultPlaybackDeviceResetter, 4u);
 
                 m_pSystemDefaultPlaybackDeviceResetter = null;
             }
